@@ -37,7 +37,7 @@ public static class CharacterRaftManager {
 		if (raft.transform.childCount == 1 || !isBusyFirstPos) {
 			character.transform.parent = raft.transform;
 			character.transform.position  = new Vector2(raft.transform.position.x - 0.5f, raft.transform.position.y);
-			RulesManager.loadCharacter(character.characterName, raft.isInOriginalPosition ? RCSideType.kRCOriginalSide : RCSideType.kRCDestinationSide);
+			RulesManager.loadCharacter(character.characterName, raft.isInOriginalPosition ? RCSideType.RCSource : RCSideType.RCDestination);
 			
 			character.IsFirstPos = true;
 			isBusyFirstPos = true;
@@ -47,7 +47,7 @@ public static class CharacterRaftManager {
 		} else if (raft.transform.childCount == 2){
 			character.transform.parent = raft.transform;
 			character.transform.position  = new Vector2(raft.transform.position.x + 0.25f, raft.transform.position.y - 0.25f);
-			RulesManager.loadCharacter(character.characterName, raft.isInOriginalPosition ? RCSideType.kRCOriginalSide : RCSideType.kRCDestinationSide);
+			RulesManager.loadCharacter(character.characterName, raft.isInOriginalPosition ? RCSideType.RCSource : RCSideType.RCDestination);
 			if (PersistanceManager.instance.IsSoundOn()) {
 				character.PlayLoadCharacterSound();
 			}
@@ -65,7 +65,7 @@ public static class CharacterRaftManager {
 
 		character.transform.parent = null;
 		character.transform.position = character.OriginalPosition;
-		RulesManager.loadCharacter( character.characterName, raft.isInOriginalPosition ? RCSideType.kRCDestinationSide : RCSideType.kRCOriginalSide );
+		RulesManager.loadCharacter( character.characterName, raft.isInOriginalPosition ? RCSideType.RCDestination : RCSideType.RCSource );
 
 
 		if (PersistanceManager.instance.IsSoundOn()) {
