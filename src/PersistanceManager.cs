@@ -83,7 +83,7 @@ public class PersistanceManager : MonoBehaviour {
 
     void Save () {
         // File.Create truncates an existing file, so every save rewrites the whole state.
-        FileStream file = File.Create(Application.persistentDataPath + "RCGameData.dat");
+        FileStream file = File.Create(Application.persistentDataPath + "/RCGameData.dat");
 
         GameData data = new GameData();
 
@@ -101,8 +101,8 @@ public class PersistanceManager : MonoBehaviour {
     }
 
     void Load () {
-        if(File.Exists(Application.persistentDataPath + "RCGameData.dat")) {
-            FileStream file = File.Open(Application.persistentDataPath + "RCGameData.dat", FileMode.Open);
+        if(File.Exists(Application.persistentDataPath + "/RCGameData.dat")) {
+            FileStream file = File.Open(Application.persistentDataPath + "/RCGameData.dat", FileMode.Open);
 
             GameData data = ReadGameData(new BinaryReader(file));
 
