@@ -11,8 +11,8 @@ using UnityEngine.UI;
 /// </summary>
 public static class Player {
 
-	public const float raftCrossing = 0.5f;
-	public const float bubbleShown = 2.5f;
+	const float raftCrossing = 0.5f;
+	const float bubbleShown = 2.5f;
 
 	static readonly Dictionary<Animator, float> playing = new Dictionary<Animator, float> ();
 	static Text shownInstructions;

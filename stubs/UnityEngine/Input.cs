@@ -41,15 +41,15 @@ namespace UnityEngine {
 		}
 	}
 
+	/// <summary>
+	/// A ray straight down the z axis from its origin.
+	/// </summary>
 	public struct Ray {
-		public Ray (Vector3 origin, Vector3 direction) {
+		public Ray (Vector3 origin) {
 			this.origin = origin;
-			this.direction = direction;
 		}
 
 		public Vector3 origin { get; private set; }
-
-		public Vector3 direction { get; private set; }
 	}
 
 	public class Camera : Behaviour {
@@ -71,7 +71,7 @@ namespace UnityEngine {
 		/// A ray into the scene, straight down the z axis from this screen point.
 		/// </summary>
 		public Ray ScreenPointToRay (Vector3 position) {
-			return new Ray (new Vector3 (position.x, position.y, -10), new Vector3 (0, 0, 1));
+			return new Ray (new Vector3 (position.x, position.y, -10));
 		}
 	}
 
