@@ -82,8 +82,8 @@ public class Character : MonoBehaviour {
 			Vector3 screenPoint = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 			Vector2 touchPoint = new Vector2(screenPoint.x, screenPoint.y);
 			// OverlapPoint returns one collider, so only the character whose own collider was hit
-			// moves.
-			if(GetComponent<Collider2D>() == Physics2D.OverlapPoint(touchPoint)){
+			// moves, and only in the frame the touch began.
+			if(Input.GetTouch(0).phase == TouchPhase.Began && GetComponent<Collider2D>() == Physics2D.OverlapPoint(touchPoint)){
 				CharacterRaftManager.MoveCharacter(this);
 			}
 		} else if (Input.GetMouseButtonDown(0)) {

@@ -4,9 +4,6 @@ public class GameOverStarsAnimation : MonoBehaviour {
 
 	public GameObject star1, star2, star3, help2, help3;
 
-	/// <summary>
-	/// Never set back to zero, so calling this twice on one instance saves a count above 3.
-	/// </summary>
 	int starsCount;
 
 	/// <summary>
@@ -15,7 +12,7 @@ public class GameOverStarsAnimation : MonoBehaviour {
 	public void GameOverEnableStarsAnimation()
 	{
 		star1.SetActive(true);
-		++starsCount;
+		starsCount = 1;
 		if (ScoreManager.Moves <= LevelConstants.BestMovesForLevel (GameStateManager.CurrentLevel ())) {
 			Invoke ("Star2Animation", 0.5f);
 			++starsCount;

@@ -80,6 +80,9 @@ public class PlayTests : GameTest {
 		Host.Click (GameObject.Find ("goat").transform.position);
 		Player.Frame ();
 		Assert.True (OnRaft ("goat"));
+		Host.Touch (GameObject.Find ("goat").transform.position, TouchPhase.Stationary);
+		Player.Frame ();
+		Assert.True (OnRaft ("goat"));
 	}
 
 	[Fact]
@@ -125,6 +128,8 @@ public class PlayTests : GameTest {
 		Do ("tap farmer");
 		Assert.False (OnRaft ("farmer"));
 		Assert.Equal (shown, string.Join (" ", new [] { "Star1", "Star2", "Help2", "Star3", "Help3" }.Where (Shown)));
+		Find<GameOverStarsAnimation> ("GameOver").GameOverEnableStarsAnimation ();
+		Assert.Equal (2, PersistanceManager.instance.StarsForLevel (RCGameLevels.Level1));
 	}
 
 	[Fact]

@@ -36,10 +36,10 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// A touch that begins at this screen point in the next frame, and lasts that frame.
+		/// A touch at this screen point in the next frame, which begins there unless it is held.
 		/// </summary>
-		public static void Touch (Vector2 screenPoint) {
-			Input.touches = new Touch[] { new Touch (screenPoint, TouchPhase.Began) };
+		public static void Touch (Vector2 screenPoint, TouchPhase phase = TouchPhase.Began) {
+			Input.touches = new Touch[] { new Touch (screenPoint, phase) };
 		}
 
 		/// <summary>

@@ -5,7 +5,8 @@
 namespace UnityEngine {
 
 	public enum TouchPhase {
-		Began
+		Began,
+		Stationary
 	}
 
 	public struct Touch {
