@@ -95,13 +95,7 @@ public class LevelThreeRules : Rules {
 
 	override public bool checkWin()
 	{
-		bool destw20 = destW20;
-		bool destw40 = destW40;
-		bool destw90 = destW90;
-		bool destw80 = destW80;
-		bool destw60 = destW60;
-
-		return (destw20 && destw40 && destw90 && destw80 && destw60);
+		return (destW20 && destW40 && destW90 && destW80 && destW60);
 	}
 
 	override public void reset()

@@ -80,10 +80,10 @@ public class LevelTwoRules : Rules {
 
 	override public bool checkWin()
 	{
-		bool firstAdult = destNoAdults == 3;
-		bool firstChild = destNoChildren == 2;
+		bool allAdultsAtDest = destNoAdults == 3;
+		bool allChildrenAtDest = destNoChildren == 2;
 
-		return (firstAdult && firstChild);
+		return (allAdultsAtDest && allChildrenAtDest);
 	}
 
 	override public void reset()
